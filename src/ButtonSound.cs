@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ButtonSound : MonoBehaviour
+{
+    public AudioSource audioClip;  
+
+    void Start()
+    {    
+        AudioSource _audioClip = GetComponent<AudioSource>();
+    }
+
+    void OnMouseUpAsButton()
+    {
+            // A sound setting of 0 means mute, and any other value plays.
+            if     (Sound.soundSwitcher != 0) {audioClip.Play();}
+    }
+
+}
