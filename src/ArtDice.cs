@@ -182,6 +182,7 @@ public class ArtDice : MonoBehaviour
             iResult = result;
             artRollResaltArr[result] += 1;
             vFinalPosition = diceEdgesVector[result];
+            RollResaltText.summ += (result + 1);
             if (isDiceCount)
 
             {
@@ -373,7 +374,7 @@ public class ArtDice : MonoBehaviour
 
             if (isDiceRotate)
             {
-                artRotationSwitch = true;
+                Dice.ArtRotationSwitch = true;
             }
              
         }
@@ -418,8 +419,8 @@ public class ArtDice : MonoBehaviour
                 print("Start!!!");
             }
 
-            AddRundomRotation();
             AssignTheResult();
+            AddRundomRotation();
             RollAnimation();
 
 

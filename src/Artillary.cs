@@ -71,6 +71,7 @@ public class Artillary : MonoBehaviour
 
         if (SwitchScene.sceneSwitch)
         {
+            StartCoroutine(MoveDice());
         }
 
         // Runs once, on the first Update, because the flag is reset right after the start.

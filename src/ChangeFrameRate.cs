@@ -4,10 +4,7 @@ public class ChangeFrameRate : MonoBehaviour
 {
     public static int time = 0;
 
-    /// <summary>
-    /// Lowercase, so Unity never calls this as the per-frame Update.
-    /// </summary>
-    void update()
+    void Update()
     {  
         
         if (time <= 0)

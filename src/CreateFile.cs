@@ -4,9 +4,8 @@ public class CreateFile : MonoBehaviour
 {
     void OnMouseUpAsButton()
     {       
-        // The name is relative, so the file lands in the process working directory; the write and
-        // append branches below use "my file.txt", which differs in case.
-        System.IO.FileInfo file = new System.IO.FileInfo("my File.txt");
+        // The name is relative, so the file lands in the process working directory.
+        System.IO.FileInfo file = new System.IO.FileInfo("my file.txt");
         if (!file.Exists)
         {
             // Create returns an open stream; closing it at once releases the handle so later
@@ -46,14 +45,13 @@ public class CreateFile : MonoBehaviour
 
         if (Input.GetMouseButtonDown(1))
         {
-            // Throws if the file does not exist yet; nothing here creates it before a right click.
+            // Throws if the file does not exist yet.
             System.IO.StreamReader reader = new System.IO.StreamReader("my file.txt");
             string s = string.Empty;
             while(!reader.EndOfStream)
             {
-                // Lines are joined with no separator, so line breaks are lost in the printed text.
                 s = s + reader.ReadLine();
-                s = s + string.Empty;
+                s = s + "\n";
             }
             reader.Close();
             if (Main.debagFlag) print(s);

@@ -558,8 +558,8 @@ public class Dice : MonoBehaviour
                 print("Start!!!");
             }
 
-            AddRundomRotation();
             AssignTheResult();
+            AddRundomRotation();
             RollAnimation();
             // The sound plays per die here, once on each die's turn.
             RollSound();
