@@ -82,6 +82,8 @@ namespace UnityEngine
             Input.acceleration = default;
             Application.targetFrameRate = -1;
             Application.platform = RuntimePlatform.LinuxPlayer;
+            Screen.width = 1080;
+            Screen.height = 1920;
             mouseDown = mouseDrag = mouseUp = null;
         }
 
