@@ -20,7 +20,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
     }
 
     public static class Screen
@@ -76,7 +75,7 @@ namespace UnityEngine
             routines.Clear();
             frame = fixedSteps = 0;
             clock = fixedClock = 0;
-            Time.time = Time.deltaTime = 0f;
+            Time.deltaTime = 0f;
             Input.buttonDown = -1;
             Input.axes.Clear();
             Input.acceleration = default;
@@ -142,7 +141,6 @@ namespace UnityEngine
             }
 
             clock += length;
-            Time.time = (float)clock;
             Time.deltaTime = (float)length;
 
             SendAll(mouseDown, "OnMouseDown");
