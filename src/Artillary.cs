@@ -27,6 +27,7 @@ public class Artillary : MonoBehaviour
             // Clears the shared flag only after the whole move, so other readers still see it set
             // during the motion.
             SwitchScene.sceneSwitch = false;
+            csceneOut = false;
     }
 
 
@@ -69,8 +70,9 @@ public class Artillary : MonoBehaviour
             SettingsButton.sholdWeMoveCamera = false;
         }
 
-        if (SwitchScene.sceneSwitch)
+        if (SwitchScene.sceneSwitch && !csceneOut)
         {
+            csceneOut = true;
             StartCoroutine(MoveDice());
         }
 

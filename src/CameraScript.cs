@@ -26,6 +26,7 @@ public class CameraScript : MonoBehaviour
             yield return new WaitForFixedUpdate();
         }
         SwitchScene.sceneSwitch = false;
+        csceneOut = false;
     }
 
     IEnumerator MoveCameraIn()
@@ -86,10 +87,10 @@ public class CameraScript : MonoBehaviour
             SettingsButton.sholdWeMoveCamera = false;
         }
 
-        // A new coroutine starts every frame while the flag stays set, and the flag is cleared
-        // only when a coroutine finishes.
-        if (SwitchScene.sceneSwitch)
+        // The flag stays set until the move finishes, so only one move is started for it.
+        if (SwitchScene.sceneSwitch && !csceneOut)
         {
+            csceneOut = true;
             StartCoroutine(MoveCameraOut());
         }
 

@@ -382,6 +382,9 @@ public class ScriptTests
         Assert.True(artillery.position.z < artilleryZ - 10f);
         Engine.Frames(120);
         Assert.False(SwitchScene.sceneSwitch);
+        // One move each: 49 steps of 0.1 + 4i.
+        Assert.Equal(cameraZ - 4904.9f, camera.position.z, 0.5f);
+        Assert.Equal(artilleryZ - 4904.9f, artillery.position.z, 0.5f);
     }
 
     // Frame rate
