@@ -340,6 +340,11 @@ public class ArtDice : MonoBehaviour
 
             RollResaltText.summ = 0;
             
+            // Clears the old tallies before Roll refills them for this roll.
+            for (int i = 0; i < artRollResaltArr.Length; i++)
+            {
+                artRollResaltArr[i] = 0;
+            }
 
             if (Main.debagFlag == true)
             {

@@ -193,7 +193,13 @@ public class ScriptTests
     [Fact]
     public void SortedArtilleryDiceTakeThePreRolledFacesLowestFirst()
     {
+        ArtDice[] unsorted = ArtSet(3, false);
         ArtDice[] dice = ArtSet(2, true);
+        foreach (ArtDice die in unsorted) die.thisDiceName = "u";
+        Engine.Click(unsorted[2].gameObject);
+        Engine.Frames(120);
+        System.Array.Clear(Statistics.rolls);
+
         Engine.Click(dice[1].gameObject);
         Engine.Frames(120);
 
