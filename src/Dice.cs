@@ -224,11 +224,10 @@ public class Dice : MonoBehaviour
 
 
 
-        // Scans indices 6 down to 0, so the highest pending face goes first. The loop runs only
-        // when diceEdgesVector has at least 6 entries.
+        // Scans the faces from the last down to 0, so the highest pending face goes first.
         if (isDiceSort == 2) //Кидаем все кости по очереди (в обратном порядке сложности)
         {
-            for (int i = 6; i <= diceEdgesVector.Length && i >= 0; i--)
+            for (int i = diceEdgesVector.Length - 1; i >= 0; i--)
 
             {
 

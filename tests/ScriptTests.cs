@@ -141,6 +141,14 @@ public class ScriptTests
             Assert.All(inTurn.Zip(inTurn.Skip(1)), pair => Assert.True(order * (pair.Second - pair.First) >= 0));
             Assert.All(Dice.rollResaltArr, pending => Assert.Equal(0, pending));
         }
+
+        // Dice of four faces, highest first: each die still takes a pending face of its own.
+        foreach (Dice die in dice) die.diceEdgesVector = Settings.d6Vectors.Take(4).ToArray();
+        System.Array.Clear(Statistics.rolls);
+        Engine.Click(dice[5].gameObject);
+        Engine.Frames(120);
+        Assert.Equal(Statistics.rolls, RollResaltText.count);
+        Assert.All(Dice.rollResaltArr, pending => Assert.Equal(0, pending));
     }
 
     [Fact]
