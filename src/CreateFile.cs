@@ -43,9 +43,8 @@ public class CreateFile : MonoBehaviour
             writer.Close();
         }
 
-        if (Input.GetMouseButtonDown(1))
+        if (Input.GetMouseButtonDown(1) && System.IO.File.Exists("my file.txt"))
         {
-            // Throws if the file does not exist yet.
             System.IO.StreamReader reader = new System.IO.StreamReader("my file.txt");
             string s = string.Empty;
             while(!reader.EndOfStream)
