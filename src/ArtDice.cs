@@ -148,7 +148,7 @@ public class ArtDice : MonoBehaviour
     /// </summary>
     int AssignTheResult()
     {
-        bool HaveThisBeenDonw = true;
+        bool noFaceTakenYet = true;
         int iResult=0;
 
         if (isDiceSort == true)
@@ -157,12 +157,12 @@ public class ArtDice : MonoBehaviour
             for (int i = 0; i < diceEdgesVector.Length; i++)
             {
 
-                // HaveThisBeenDonw limits each call to the first pending face found.
-                if (artRollResaltArr[i] > 0 && HaveThisBeenDonw)
+                // noFaceTakenYet limits each call to the first pending face found.
+                if (artRollResaltArr[i] > 0 && noFaceTakenYet)
                 {
                     artRollResaltArr[i]--;
                     vFinalPosition = diceEdgesVector[i];
-                    HaveThisBeenDonw = false;
+                    noFaceTakenYet = false;
                     RollResaltText.summ += (i + 1);
                     if (isDiceCount)
 
@@ -178,15 +178,14 @@ public class ArtDice : MonoBehaviour
         else
 
         {
-            int result = Random.Range(0, diceEdgesVector.Length);
-            iResult = result;
-            artRollResaltArr[result] += 1;
-            vFinalPosition = diceEdgesVector[result];
-            RollResaltText.summ += (result + 1);
+            iResult = Random.Range(0, diceEdgesVector.Length);
+            artRollResaltArr[iResult] += 1;
+            vFinalPosition = diceEdgesVector[iResult];
+            RollResaltText.summ += (iResult + 1);
             if (isDiceCount)
 
             {
-                RollResaltText.count[result]++;
+                RollResaltText.count[iResult]++;
 
             }
 

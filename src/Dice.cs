@@ -161,7 +161,7 @@ public class Dice : MonoBehaviour
 
     int AssignTheResult()
     {
-        bool HaveThisBeenDonw = true;
+        bool noFaceTakenYet = true;
         int iResult=0;
 
 
@@ -175,8 +175,7 @@ public class Dice : MonoBehaviour
                 rollResaltArr[i] = 0; //Обнуляю каждый раз, для кидания костей по очереди
             }
 
-            int i2 = Random.Range(0, diceEdgesVector.Length);
-            iResult = i2;
+            iResult = Random.Range(0, diceEdgesVector.Length);
             vFinalPosition = diceEdgesVector[iResult];
 
             rollResaltArr[iResult] = 0;
@@ -186,7 +185,7 @@ public class Dice : MonoBehaviour
             {
 
                 // In this mode the sum only grows when isDiceCount is set, same as the count.
-                RollResaltText.summ += (i2 + 1);
+                RollResaltText.summ += (iResult + 1);
                 RollResaltText.count[iResult]++;
 
             }
@@ -201,11 +200,11 @@ public class Dice : MonoBehaviour
 
             {
 
-                if (rollResaltArr[i] > 0 && HaveThisBeenDonw)
+                if (rollResaltArr[i] > 0 && noFaceTakenYet)
                 {
                     rollResaltArr[i]--;
                     vFinalPosition = diceEdgesVector[i];
-                    HaveThisBeenDonw = false;
+                    noFaceTakenYet = false;
 
                     if (isDiceCount)
 
@@ -231,11 +230,11 @@ public class Dice : MonoBehaviour
 
             {
 
-                if (rollResaltArr[i] > 0 && HaveThisBeenDonw)
+                if (rollResaltArr[i] > 0 && noFaceTakenYet)
                 {
                     rollResaltArr[i]--;
                     vFinalPosition = diceEdgesVector[i];
-                    HaveThisBeenDonw = false;
+                    noFaceTakenYet = false;
 
                     if (isDiceCount)
 
