@@ -50,7 +50,7 @@ public class RollResaltText : MonoBehaviour
 
         if (showItem == 2)
         {
-            GetComponent<TextMesh>().text = "Averege:  " + Statistics.summValue.ToString() + "  from  " + Statistics.rollsNumber.ToString() + "  rolls";
+            GetComponent<TextMesh>().text = "Averege:  " + Statistics.average.ToString() + "  from  " + Statistics.rollsNumber.ToString() + "  rolls";
         }
 
 

@@ -6,7 +6,7 @@ public class Statistics : MonoBehaviour
     public static int[] rolls = new int[6];
     public static float summ = 0;
     public static float rollsNumber = 0;
-    public static float summValue = 0;
+    public static float average = 0;
     public int value;
 
     // Start is called before the first frame update
@@ -21,7 +21,7 @@ public class Statistics : MonoBehaviour
 
         // Recomputed every frame from the per-face counts, e.g. two sixes and a one give 13.
         summ = 0;
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < rolls.Length; i++)
         {
             summ += rolls[i] * (i + 1);
         }
@@ -29,7 +29,7 @@ public class Statistics : MonoBehaviour
         // Guards division by zero; the average keeps its last value while there are no rolls.
         if(rollsNumber != 0)
         {
-            summValue = (summ / rollsNumber);
+            average = (summ / rollsNumber);
         }
 
 

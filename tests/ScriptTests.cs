@@ -253,7 +253,7 @@ public class ScriptTests
         Engine.Click(dice[2].gameObject);
 
         Assert.Equal(3, Statistics.rolls.Sum());
-        Assert.Equal(Enumerable.Range(0, 6).Sum(i => (i + 1) * Statistics.rolls[i]) / 3f, Statistics.summValue, 4);
+        Assert.Equal(Enumerable.Range(0, 6).Sum(i => (i + 1) * Statistics.rolls[i]) / 3f, Statistics.average, 4);
     }
 
     [Fact]
