@@ -31,7 +31,7 @@ public class Artillary : MonoBehaviour
     }
 
 
-    IEnumerator MoveCameraIn()
+    IEnumerator MoveDiceIn()
     {
   
         Vector3 position = gameObject.transform.position;
@@ -79,7 +79,7 @@ public class Artillary : MonoBehaviour
         // Runs once, on the first Update, because the flag is reset right after the start.
         if (csceneIn)
         {
-            StartCoroutine(MoveCameraIn());
+            StartCoroutine(MoveDiceIn());
             csceneIn = false;
         }
 
