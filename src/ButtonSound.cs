@@ -6,7 +6,6 @@ public class ButtonSound : MonoBehaviour
 
     void Start()
     {    
-        AudioSource _audioClip = GetComponent<AudioSource>();
     }
 
     void OnMouseUpAsButton()

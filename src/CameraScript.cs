@@ -49,7 +49,7 @@ public class CameraScript : MonoBehaviour
 
     void Start()
     {    
-        float ratio = (float)Screen.height / (float)Screen.width;
+        float ratio = (float)Screen.height / Screen.width;
 
         
         print("Screen.height = " + Screen.height);
